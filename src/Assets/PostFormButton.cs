@@ -12,21 +12,21 @@ public class PostFormButton : MonoBehaviour
     public void OnPushButtonClicked()
     {
         string url = urlInputField.text;
-        string jsonData = dataInputField.text;
+        string formData = dataInputField.text;
 
-        if (string.IsNullOrEmpty(url) || string.IsNullOrEmpty(jsonData))
+        if (string.IsNullOrEmpty(url) || string.IsNullOrEmpty(formData))
         {
             outputText.text = "Please provide both a URL and data to post.";
             return;
         }
 
-        StartCoroutine(Upload(url, jsonData));  // Post処理を開始
+        StartCoroutine(Upload(url, formData));  // Post処理を開始
     }
 
-    private IEnumerator Upload(string url, string jsonData)
+    private IEnumerator Upload(string url, string formData)
     {
         WWWForm form = new WWWForm();
-        form.AddField("data", jsonData);  // フォームにデータを追加
+        form.AddField("data", formData);  // フォームにデータを追加
 
         using (UnityWebRequest request = UnityWebRequest.Post(url, form))
         {
